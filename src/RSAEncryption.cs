@@ -39,6 +39,10 @@ namespace CRM.RSAEncryption
                 var bytesClearText = Encoding.UTF8.GetBytes(clearText);
 
                 BigInteger bigIntText = new BigInteger(bytesClearText);
+                if (bigIntText >= Modulus)
+                {
+                    throw new ArgumentOutOfRangeException(nameof(clearText));
+                }
                 BigInteger bigIntEncryptedText = bigIntText.modPow(D, Modulus);
 
                 rsa.Clear();

@@ -21,6 +21,16 @@ namespace CRM.RSAEncryption
             return new BigInteger(System.Numerics.BigInteger.ModPow(value, exponent.value, modulus.value));
         }
 
+        public static bool operator >=(BigInteger left, BigInteger right)
+        {
+            return left.value >= right.value;
+        }
+
+        public static bool operator <=(BigInteger left, BigInteger right)
+        {
+            return left.value <= right.value;
+        }
+
         public byte[] getBytes()
         {
             return value.ToByteArray(true, true);
